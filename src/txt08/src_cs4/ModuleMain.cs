@@ -98,6 +98,7 @@ namespace svTreeDB
         {
             try
             {
+                Encoding.RegisterProvider(CodePagesEncodingProvider.Instance);
                 Environment.ExitCode = 0;
 
                 System.Version vAppVer = System.Reflection.Assembly.GetExecutingAssembly().GetName().Version;

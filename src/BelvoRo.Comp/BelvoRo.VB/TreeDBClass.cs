@@ -153,9 +153,9 @@ namespace svTreeDB.BelvoRo.VB
         {
             List<SortExArgument> vSorts = pSorts ?? new List<SortExArgument>();
             IEnumerable<string> vColumns = pFieldNames.Concat(vSorts.Select(pSort => pSort.FieldName)).Distinct().Select(pName =>
-                string.Format(", coalesce((select value from tree where parentId = thread.id and name = {0} and value is not null), '') as {1}", mSql.EscapeString(pName), QuoteName(pName)));
+                string.Format(", coalesce((select value from tree where parentId = thread.id and name = {0} and value is not null), '') as {1}", mSql.EscapeString(pName), pName));
             IEnumerable<string> vOrderBy = vSorts.Select(pSort =>
-                string.Format((pSort.ValueType == eValueType.Numeric) ? ("cast({0} as real) {1}, ") : ("{0} {1}, "), QuoteName(pSort.FieldName), (pSort.SortOrder == eSortOrder.Desc) ? ("desc") : ("asc")));
+                string.Format((pSort.ValueType == eValueType.Numeric) ? ("cast({0} as real) {1}, ") : ("{0} {1}, "), pSort.FieldName, (pSort.SortOrder == eSortOrder.Desc) ? ("desc") : ("asc")));
 
             string vSql = string.Format("select treeDBName from (select id as treeDBId, name as treeDBName{0} from tree as thread where parentId = {1} and value is null){2} order by {3}treeDBId {4}",
                 string.Concat(vColumns), Id, (0 < pWhere.Length) ? (" where " + pWhere) : (""), string.Concat(vOrderBy), pLimit);
@@ -182,11 +182,6 @@ namespace svTreeDB.BelvoRo.VB
         string Children(string pName, string pCondition)
         {
             return "from tree where parentId = " + Id + ((pName != null) ? (" and name = " + mSql.EscapeString(pName)) : ("")) + pCondition;
-        }
-
-        static string QuoteName(string pName)
-        {
-            return "\"" + pName.Replace("\"", "\"\"") + "\"";
         }
 
         void Execute(string pSql)

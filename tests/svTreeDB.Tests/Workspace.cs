@@ -11,6 +11,11 @@ namespace svTreeDB.Tests
     // 一時フォルダーで svTreeDB を実行します (ModuleMain は静的な状態を持つので1つずつ実行します)
     public sealed class Workspace : IDisposable
     {
+        static Workspace()
+        {
+            Encoding.RegisterProvider(CodePagesEncodingProvider.Instance);
+        }
+
         public readonly string Folder = Directory.CreateTempSubdirectory("svTreeDB.Tests.").FullName;
 
         public string PathOf(string pName)

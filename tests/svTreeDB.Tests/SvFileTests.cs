@@ -7,8 +7,7 @@ namespace svTreeDB.Tests
     {
         static string RoundTrip(Workspace pWs, string pText, params string[] pFormat)
         {
-            string[] vArgs = new[] { "-c", "insert", "-isv", pWs.Write("in.txt", pText), "-odb", pWs.PathOf("x.db"), "-encoding", "utf-8" };
-            Assert.Equal(0, pWs.Run(System.Linq.Enumerable.ToArray(System.Linq.Enumerable.Concat(vArgs, pFormat))));
+            Assert.Equal(0, pWs.Insert(pText, pFormat));
             return pWs.Select("x.db", pFormat);
         }
 

@@ -7,12 +7,6 @@ namespace svTreeDB.Tests
     // TreeDB への登録、検索、変更、削除の規則
     public class TreeDBTests
     {
-        static int Insert(Workspace pWs, string pCsv, params string[] pArgs)
-        {
-            string[] vArgs = new[] { "-c", "insert", "-isv", pWs.Write("in.csv", pCsv), "-odb", pWs.PathOf("x.db"), "-encoding", "utf-8" };
-            return pWs.Run(System.Linq.Enumerable.ToArray(System.Linq.Enumerable.Concat(vArgs, pArgs)));
-        }
-
         // 最初のレコードの作成日時を2000年にします
         static void AgeFirstRecord(Workspace pWs)
         {
@@ -25,9 +19,9 @@ namespace svTreeDB.Tests
         {
             using (Workspace vWs = new Workspace())
             {
-                Assert.Equal(0, Insert(vWs, "a,1\nb,2\n", "-primarykey", "f1"));
+                Assert.Equal(0, vWs.Insert("a,1\nb,2\n", "-primarykey", "f1"));
                 AgeFirstRecord(vWs);
-                Assert.Equal(0, Insert(vWs, "a,10\nc,3\n", "-primarykey", "f2"));
+                Assert.Equal(0, vWs.Insert("a,10\nc,3\n", "-primarykey", "f2"));
 
                 Assert.Equal("1,a,10\n2,b,2\n3,c,3\n", vWs.Select("x.db", "-orn"));
                 Assert.Equal("a,10\n", vWs.Select("x.db", "-whereinsertdate", "year(1)"));
@@ -39,13 +33,13 @@ namespace svTreeDB.Tests
         {
             using (Workspace vWs = new Workspace())
             {
-                Assert.Equal(0, Insert(vWs, "a,1\n", "-primarykey", "f1"));
+                Assert.Equal(0, vWs.Insert("a,1\n", "-primarykey", "f1"));
 
-                Assert.Equal(34, Insert(vWs, "c,1\na,9\nc,3\n", "-noduplication", vWs.PathOf("dup.log")));
+                Assert.Equal(34, vWs.Insert("c,1\na,9\nc,3\n", "-noduplication", vWs.PathOf("dup.log")));
                 Assert.Equal("2行目 値 a は重複しています。\n3行目 値 c は重複しています。\n", vWs.Read("dup.log", Encoding.GetEncoding("shift_jis")));
                 Assert.Equal("a,1\n", vWs.Select("x.db"));
 
-                Assert.Equal(0, Insert(vWs, "c,1\na,9\nc,3\n", "-noduplication"));
+                Assert.Equal(0, vWs.Insert("c,1\na,9\nc,3\n", "-noduplication"));
                 Assert.Equal("a,1\nc,1\n", vWs.Select("x.db"));
             }
         }
@@ -55,7 +49,7 @@ namespace svTreeDB.Tests
         {
             using (Workspace vWs = new Workspace())
             {
-                Assert.Equal(0, Insert(vWs, "9,9\n10,10\n2,2\n", "-numeric", "f1"));
+                Assert.Equal(0, vWs.Insert("9,9\n10,10\n2,2\n", "-numeric", "f1"));
                 Assert.Equal("10,10\n9,9\n2,2\n", vWs.Select("x.db", "-orderby", "f1", "desc"));
                 Assert.Equal("9,9\n2,2\n10,10\n", vWs.Select("x.db", "-orderby", "f2", "desc"));
             }
@@ -66,7 +60,7 @@ namespace svTreeDB.Tests
         {
             using (Workspace vWs = new Workspace())
             {
-                Assert.Equal(0, Insert(vWs, "it's,1\nother,2\n"));
+                Assert.Equal(0, vWs.Insert("it's,1\nother,2\n"));
                 Assert.Equal("it's,1\n", vWs.Select("x.db", "-where", "f1 = {0}", "it's"));
                 Assert.Equal(24, vWs.Run("-c", "select", "-idb", vWs.PathOf("x.db"), "-osv", vWs.PathOf("o.csv"), "-where", "f1 = = 1"));
                 Assert.Equal(24, vWs.Run("-c", "delete", "-idb", vWs.PathOf("x.db"), "-orderby", "f1 desc"));
@@ -78,7 +72,7 @@ namespace svTreeDB.Tests
         {
             using (Workspace vWs = new Workspace())
             {
-                Assert.Equal(0, Insert(vWs, "a\nb\nc\nd\n"));
+                Assert.Equal(0, vWs.Insert("a\nb\nc\nd\n"));
                 AgeFirstRecord(vWs);
                 Assert.Equal("b\nc\nd\n", vWs.Select("x.db", "-whereinsertdate", ">day(1)"));
                 Assert.Equal(23, vWs.Run("-c", "delete", "-idb", vWs.PathOf("x.db"), "-whereinsertdate", "week(1)"));
@@ -95,7 +89,7 @@ namespace svTreeDB.Tests
         {
             using (Workspace vWs = new Workspace())
             {
-                Assert.Equal(0, Insert(vWs, "a, x \nb, y \n"));
+                Assert.Equal(0, vWs.Insert("a, x \nb, y \n"));
                 Assert.Equal(0, vWs.Run("-c", "update", "-idb", vWs.PathOf("x.db"), "-where", "f1 = {0}", "b", "-setex", "f2", "trim", "f2"));
                 Assert.Equal("Code,\na, x \nb,y\n", vWs.Select("x.db", "-ot", "-st", "f1", "Code", "f2", ""));
             }

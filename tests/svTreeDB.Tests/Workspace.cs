@@ -58,6 +58,13 @@ namespace svTreeDB.Tests
             return File.ReadAllText(PathOf(pName), pEncoding ?? new UTF8Encoding(false));
         }
 
+        // UTF-8 の区切り値ファイルを x.db に insert して終了コードを返します
+        public int Insert(string pText, params string[] pArgs)
+        {
+            string[] vArgs = new[] { "-c", "insert", "-isv", Write("in.csv", pText), "-odb", PathOf("x.db"), "-encoding", "utf-8" };
+            return Run(vArgs.Concat(pArgs).ToArray());
+        }
+
         // select して UTF-8 の出力区切り値ファイルの内容を返します
         public string Select(string pDb, params string[] pArgs)
         {

@@ -68,6 +68,7 @@ namespace svTreeDB.Tests
             using (Workspace vWs = Inserted())
             {
                 Assert.Equal("code,name,price\nc3,Cherry,9\nb2,Banana,80\n", vWs.Select("x.db", "-ot", "-where", "f1 <> {0}", "a1", "-orderby", "f3", "asc", "-limit", "2"));
+                Assert.Equal("", vWs.Select("none.db", "-ot"));
             }
         }
 

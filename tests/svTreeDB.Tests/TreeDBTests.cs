@@ -1,3 +1,4 @@
+using System.Globalization;
 using System.Text;
 using svTreeDB.BelvoRo.VB;
 using Xunit;
@@ -25,6 +26,38 @@ namespace svTreeDB.Tests
 
                 Assert.Equal("1,a,10\n2,b,2\n3,c,3\n", vWs.Select("x.db", "-orn"));
                 Assert.Equal("a,10\n", vWs.Select("x.db", "-whereinsertdate", "year(1)"));
+            }
+        }
+
+        [Fact]
+        public void InsertNumbersOnFromTheLastRecordThread()
+        {
+            using (Workspace vWs = new Workspace())
+            {
+                Assert.Equal(0, vWs.Insert("a\nb\n"));
+                new TreeDBClass(vWs.PathOf("x.db"), 256).get_Thread("data").AddData("x", "note");
+                Assert.Equal(0, vWs.Insert("c\n"));
+                Assert.Equal("1,a\n2,b\n3,c\n", vWs.Select("x.db", "-orn", "-orderby", "f1"));
+            }
+        }
+
+        [Fact]
+        public void DatesAndThreadIdsDoNotFollowTheCulture()
+        {
+            using (Workspace vWs = new Workspace())
+            {
+                CultureInfo vCulture = CultureInfo.CurrentCulture;
+                CultureInfo.CurrentCulture = new CultureInfo("sv-SE"); // 日付の区切りは -、マイナス記号は U+2212
+                try
+                {
+                    Assert.Equal(0, vWs.Insert("a\n"));
+                    Assert.Equal("Code\na\n", vWs.Select("x.db", "-ot", "-st", "f1", "Code"));
+                }
+                finally
+                {
+                    CultureInfo.CurrentCulture = vCulture;
+                }
+                Assert.Equal("a\n", vWs.Select("x.db", "-whereinsertdate", ">day(1)"));
             }
         }
 

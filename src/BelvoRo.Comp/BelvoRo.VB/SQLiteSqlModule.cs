@@ -25,7 +25,7 @@ namespace svTreeDB.BelvoRo.VB
 
         public string EscapeDateTime(string aValue)
         {
-            return EscapeString(DateTime.Parse(aValue, CultureInfo.InvariantCulture).ToString("yyyy/MM/dd HH:mm:ss"));
+            return EscapeString(DateTime.Parse(aValue, CultureInfo.InvariantCulture).ToString("yyyy/MM/dd HH:mm:ss", CultureInfo.InvariantCulture));
         }
     }
 }

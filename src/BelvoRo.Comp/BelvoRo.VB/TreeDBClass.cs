@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Data.SQLite;
+using System.Globalization;
 using System.Linq;
 
 namespace svTreeDB.BelvoRo.VB
@@ -90,6 +91,7 @@ namespace svTreeDB.BelvoRo.VB
 
         public TreeDBClass CreateThread(string pName)
         {
+            CheckExists();
             Execute(string.Format("insert or ignore into tree (parentId, name) values ({0}, {1})", Id, mSql.EscapeString(pName)));
             return get_Thread(pName);
         }
@@ -102,12 +104,13 @@ namespace svTreeDB.BelvoRo.VB
 
         public TreeDBClass get_ThreadOfNumber(int pNumber)
         {
-            List<long> vIdList = Query(string.Format("select id {0} order by id limit 1 offset {1}", Children(null, ""), mSql.EscapeNumeric((pNumber - 1).ToString())), pReader => pReader.GetInt64(0));
+            List<long> vIdList = Query(string.Format("select id {0} order by id limit 1 offset {1}", Children(null, " and value is null"), mSql.EscapeNumeric((pNumber - 1).ToString(CultureInfo.InvariantCulture))), pReader => pReader.GetInt64(0));
             return new TreeDBClass(mDatabase, (0 < vIdList.Count) ? (vIdList[0]) : (-1));
         }
 
         public void AddData(string pValue, string pName)
         {
+            CheckExists();
             Execute(string.Format("insert into tree (parentId, name, value) values ({0}, {1}, {2}) on conflict (parentId, name) do update set value = excluded.value", Id, mSql.EscapeString(pName), mSql.EscapeString(pValue)));
         }
 
@@ -175,7 +178,16 @@ namespace svTreeDB.BelvoRo.VB
 
         string Id
         {
-            get { return mSql.EscapeNumeric(mId.ToString()); }
+            get { return mSql.EscapeNumeric(mId.ToString(CultureInfo.InvariantCulture)); }
+        }
+
+        // 存在しないスレッドに子を登録すると、存在しない全てのスレッドで共有されてしまうため例外とします
+        void CheckExists()
+        {
+            if (mId < 0)
+            {
+                throw (new InvalidOperationException("スレッドが存在しません。"));
+            }
         }
 
         // このスレッドの子 (pName を指定した時はその名前の子) の from where 句

@@ -5,6 +5,7 @@ using System.Text;
 using System.Data;
 using System.Data.Common;
 using System.Data.SQLite;
+using System.Globalization;
 using System.IO;
 using System.Text.RegularExpressions;
 using svTreeDB.BelvoRo.VB;
@@ -1642,9 +1643,9 @@ namespace svTreeDB
                         }
                         if (vFieldsThread.Exists(mInsertDateTimeFieldName) == false)
                         {
-                            vFieldsThread.AddData(StartTime.ToString("yyyy/MM/dd HH:mm:ss"), mInsertDateTimeFieldName);
+                            vFieldsThread.AddData(StartTime.ToString("yyyy/MM/dd HH:mm:ss", CultureInfo.InvariantCulture), mInsertDateTimeFieldName);
                         }
-                        vFieldsThread.AddData(StartTime.ToString("yyyy/MM/dd HH:mm:ss"), mUpdateDateTimeFieldName);
+                        vFieldsThread.AddData(StartTime.ToString("yyyy/MM/dd HH:mm:ss", CultureInfo.InvariantCulture), mUpdateDateTimeFieldName);
                     }
                 };
                 //------------------------------------------------------------------------------------------------------------------
@@ -1664,7 +1665,7 @@ namespace svTreeDB
                         switch (ZeroCountOutput)
                         {
                             case OutputDataCountZero.Title:
-                                using (StreamWriter vSw = new StreamWriter(OutputSvPath, true)) { }
+                                using (StreamWriter vSw = new StreamWriter(OutputSvPath, File.Exists(vInputDbFileName))) { } // タイトル行は入力データベースがある時のみ書き込み済み
                                 break;
 
                             case OutputDataCountZero.ZeroByte:
@@ -1857,7 +1858,7 @@ namespace svTreeDB
                         int RecordNo = ResetStartRecordNo ? (1) : (DataStartLine);
                         if (1 < ThreadIndex)
                         {
-                            if (int.TryParse(DataThread.get_ThreadOfNumber(DataThread.Count).get_DataValue(mRecordNoFieldName), out RecordNo))
+                            if (int.TryParse(DataThread.get_ThreadOfNumber(DataThread.Count - DataThread.DataCount).get_DataValue(mRecordNoFieldName), out RecordNo))
                             {
                                 RecordNo++;
                                 ThreadIndex = RecordNo;
@@ -2057,11 +2058,11 @@ namespace svTreeDB
                                         else
                                         {
                                             vRecThread.AddData(RecordNo.ToString(), mRecordNoFieldName);
-                                            vRecThread.AddData(StartTime.ToString("yyyy/MM/dd HH:mm:ss"), mInsertDateTimeFieldName);
+                                            vRecThread.AddData(StartTime.ToString("yyyy/MM/dd HH:mm:ss", CultureInfo.InvariantCulture), mInsertDateTimeFieldName);
                                             RecordNo++;
                                             ThreadIndex++;
                                         }
-                                        vRecThread.AddData(StartTime.ToString("yyyy/MM/dd HH:mm:ss"), mUpdateDateTimeFieldName);
+                                        vRecThread.AddData(StartTime.ToString("yyyy/MM/dd HH:mm:ss", CultureInfo.InvariantCulture), mUpdateDateTimeFieldName);
 
                                         InsertedCount++;
                                     }
@@ -2263,9 +2264,9 @@ namespace svTreeDB
                                 vArgFieldList.Add(mInsertDateTimeFieldName);
                                 vArgFieldList.Add(mRegisterDateTimeFieldName);
                                 StringBuilder vBd = new StringBuilder();
-                                vBd.Append(string.Format("({0} <> '' and {0} {1} '{2:yyyy/MM/dd 00:00:00}')", mInsertDateTimeFieldName, (vDtOption == ">") ? (">=") : ("<"), vDt));
+                                vBd.Append(string.Format(CultureInfo.InvariantCulture, "({0} <> '' and {0} {1} '{2:yyyy/MM/dd 00:00:00}')", mInsertDateTimeFieldName, (vDtOption == ">") ? (">=") : ("<"), vDt));
                                 vBd.Append(" or ");
-                                vBd.Append(string.Format("({0} <> '' and {0} {1} '{2:yyyy/MM/dd 00:00:00}')", mRegisterDateTimeFieldName, (vDtOption == ">") ? (">=") : ("<"), vDt));
+                                vBd.Append(string.Format(CultureInfo.InvariantCulture, "({0} <> '' and {0} {1} '{2:yyyy/MM/dd 00:00:00}')", mRegisterDateTimeFieldName, (vDtOption == ">") ? (">=") : ("<"), vDt));
                                 vWhere = vBd.ToString();
                             }
                             else
@@ -2317,9 +2318,9 @@ namespace svTreeDB
                                 vArgFieldList.Add(mUpdateDateTimeFieldName);
                                 vArgFieldList.Add(mRegisterDateTimeFieldName);
                                 StringBuilder vBd = new StringBuilder();
-                                vBd.Append(string.Format("({0} <> '' and {0} {1} '{2:yyyy/MM/dd 00:00:00}')", mUpdateDateTimeFieldName, (vDtOption == ">") ? (">=") : ("<"), vDt));
+                                vBd.Append(string.Format(CultureInfo.InvariantCulture, "({0} <> '' and {0} {1} '{2:yyyy/MM/dd 00:00:00}')", mUpdateDateTimeFieldName, (vDtOption == ">") ? (">=") : ("<"), vDt));
                                 vBd.Append(" or ");
-                                vBd.Append(string.Format("({0} <> '' and {0} {1} '{2:yyyy/MM/dd 00:00:00}')", mRegisterDateTimeFieldName, (vDtOption == ">") ? (">=") : ("<"), vDt));
+                                vBd.Append(string.Format(CultureInfo.InvariantCulture, "({0} <> '' and {0} {1} '{2:yyyy/MM/dd 00:00:00}')", mRegisterDateTimeFieldName, (vDtOption == ">") ? (">=") : ("<"), vDt));
                                 vWhere = vBd.ToString();
                             }
                             else
@@ -2669,7 +2670,7 @@ namespace svTreeDB
                                 }
 
                                 // updateDateTime も登録
-                                vRecThread.AddData(StartTime.ToString("yyyy/MM/dd HH:mm:ss"), mUpdateDateTimeFieldName);
+                                vRecThread.AddData(StartTime.ToString("yyyy/MM/dd HH:mm:ss", CultureInfo.InvariantCulture), mUpdateDateTimeFieldName);
                             }
 
                             // setExを行う
@@ -2698,7 +2699,7 @@ namespace svTreeDB
                                     }
 
                                     // updateDateTime も登録
-                                    vRecThread.AddData(StartTime.ToString("yyyy/MM/dd HH:mm:ss"), mUpdateDateTimeFieldName);
+                                    vRecThread.AddData(StartTime.ToString("yyyy/MM/dd HH:mm:ss", CultureInfo.InvariantCulture), mUpdateDateTimeFieldName);
                                 }
                             }
                         }

@@ -1485,16 +1485,16 @@ namespace svTreeDB
                                 Match CurrentMatch = vSetExInfo.Pattern.Match(vSourceFieldValue);
                                 if (CurrentMatch.Success)
                                 {
-                                    vFieldValue = ReplaceGroupPattern.Replace(vSetExInfo.Value, delegate (Match _m)
+                                    vFieldValue = ReplaceGroupPattern.Replace(vSetExInfo.Value, delegate (Match pGroupMatch)
                                     {
                                         string vValue = "";
-                                        if (_m.Success)
+                                        if (pGroupMatch.Success)
                                         {
-                                            vValue = _m.Groups[0].Value;
+                                            vValue = pGroupMatch.Groups[0].Value;
 
                                             try
                                             {
-                                                int vN = int.Parse(_m.Groups[2].Value);
+                                                int vN = int.Parse(pGroupMatch.Groups[2].Value);
                                                 if (vN < CurrentMatch.Groups.Count)
                                                 {
                                                     vValue = CurrentMatch.Groups[vN].Value;
@@ -2002,7 +2002,7 @@ namespace svTreeDB
                                     string vKey = string.Format("r{0}", ThreadIndex);
                                     if (0 < PrimaryKeyFields.Count)
                                     {
-                                        vKey = "" + TreeDBClass.CreateKeyForVirtualTable(vData);
+                                        vKey = TreeDBClass.CreateKeyForVirtualTable(vData);
                                     }
 
 

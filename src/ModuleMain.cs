@@ -1858,7 +1858,7 @@ namespace svTreeDB
                         int RecordNo = ResetStartRecordNo ? (1) : (DataStartLine);
                         if (1 < ThreadIndex)
                         {
-                            if (int.TryParse(DataThread.get_ThreadOfNumber(DataThread.Count - DataThread.DataCount).get_DataValue(mRecordNoFieldName), out RecordNo))
+                            if (int.TryParse(DataThread.get_ThreadOfNumber(ThreadIndex - 1).get_DataValue(mRecordNoFieldName), out RecordNo))
                             {
                                 RecordNo++;
                                 ThreadIndex = RecordNo;

@@ -34,8 +34,9 @@ namespace svTreeDB.Tests
         {
             using (Workspace vWs = new Workspace())
             {
-                Assert.Equal(0, vWs.Insert("a\nb\n"));
+                Assert.Equal(0, vWs.Insert("a\n"));
                 new TreeDBClass(vWs.PathOf("x.db"), 256).get_Thread("data").AddData("x", "note");
+                Assert.Equal(0, vWs.Insert("b\n"));
                 Assert.Equal(0, vWs.Insert("c\n"));
                 Assert.Equal("1,a\n2,b\n3,c\n", vWs.Select("x.db", "-orn", "-orderby", "f1"));
             }
